@@ -230,7 +230,7 @@ public class Runner : MonoBehaviour
 			{
 				SprintKeyDown();
 			}
-			if (Input.GetKeyUp(KeyCode.Semicolon))
+			if (Input.GetKeyUp(KeyCode.Period))
 			{
 				SprintKeyUp();
 			}

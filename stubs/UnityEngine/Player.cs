@@ -13,7 +13,7 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-	public enum KeyCode { Escape = 27, Comma = 44, Period = 46, Semicolon = 59, K = 107, X = 120, Z = 122 }
+	public enum KeyCode { Escape = 27, Comma = 44, Period = 46, K = 107, X = 120, Z = 122 }
 
 	public static class Application
 	{
