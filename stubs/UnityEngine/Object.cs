@@ -36,9 +36,10 @@ namespace UnityEngine
 			return go;
 		}
 
+		// The scripts keep an object through one of its components.
 		public static void DontDestroyOnLoad(Object target)
 		{
-			(target is Component ? ((Component)target).gameObject : (GameObject)target).kept = true;
+			((Component)target).gameObject.kept = true;
 		}
 	}
 
