@@ -44,7 +44,7 @@ namespace UnityEngine
 			if (pending != null) Load();
 			time += dt;
 			foreach (var b in Live())
-				if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
+				if (!b.started)
 				{
 					b.started = true;
 					var start = Call(b, "Start") as IEnumerator;
@@ -61,15 +61,17 @@ namespace UnityEngine
 			Input.up.Clear();
 		}
 
+		// The scripts of this moment's active objects, each still checked as the loop reaches it.
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()
+				.Where(b => b.enabled && b.gameObject.activeInHierarchy);
 		}
 
 		static void Each(string message)
 		{
 			foreach (var b in Live())
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, message);
+				if (b.started) Call(b, message);
 		}
 
 		static void Load()
