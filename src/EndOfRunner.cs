@@ -2,7 +2,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Hides the top-right HUD and speed panel when the runner enters the destination trigger.
+/// Hides the top-right HUD and speed panel when this device's runner enters the destination trigger.
 /// </summary>
 public class EndOfRunner : MonoBehaviour
 {
@@ -29,7 +29,7 @@ public class EndOfRunner : MonoBehaviour
 	//进入碰撞(碰撞目标结束立方体)
 	void OnTriggerEnter (Collider collider)
 	{	//碰撞器的游戏对象名为目的地结束立方体
-		if (collider.gameObject.name == "CubeOfDestination") {
+		if (collider.gameObject.name == "CubeOfDestination" && ((GameManager.gameMode == GameManager.GameMode.Single) || (GameManager.gameMode == GameManager.GameMode.Multi && networkView.isMine))) {
 			//如果对象不为null
 			if (objAnchorTopRight) {
 				objAnchorTopRight.SetActive(false);

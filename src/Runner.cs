@@ -392,7 +392,8 @@ public class Runner : MonoBehaviour
 
 	void OnTriggerEnter(Collider collider)
 	{
-		if (collider.gameObject.name == "CubeOfDestination")
+		// Triggers reach the disabled copies too, so only the owning runner saves and shows its finish.
+		if (collider.gameObject.name == "CubeOfDestination" && ((GameManager.gameMode == GameManager.GameMode.Single) || (GameManager.gameMode == GameManager.GameMode.Multi && networkView.isMine)))
 		{
 			// Race time runs from startTimeOfRunner; the last time always overwrites and the best
 			// is kept only if smaller.

@@ -512,5 +512,10 @@ public class GameTests
 		Assert.NotNull(Find("GeneralScripts"));
 		Assert.True(runners[0].transform.position.x > 10);
 		Assert.Equal(1f, runners[1].transform.position.x);
+		// The other device's runner at the line leaves this device's times and HUD alone.
+		runners[1].transform.position = new Vector3(999, 1, 0);
+		Play("wait 0.02");
+		Assert.False(PlayerPrefs.HasKey("DR_EndTimeOfRunner"));
+		Assert.NotNull(Find("Anchor_TopRight"));
 	}
 }
