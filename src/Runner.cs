@@ -343,7 +343,7 @@ public class Runner : MonoBehaviour
 			// normal ground cap by one unit.
 			if (bIsSprinting && velocityOfRunner  < maxVelocity+1)
 			{
-				rigidbody.AddForce((acceleOfRunner+2), 0, 0, ForceMode.Acceleration);
+				rigidbody.AddForce(acceleOfRunner+2, 0, 0, ForceMode.Acceleration);
 			}
 		}
 	}
@@ -428,8 +428,7 @@ public class Runner : MonoBehaviour
 			
 			objPanelEndTime.SetActive(true);
 			objPanelRanking.SetActive(true);
-			string strTime = endTimeOfRunner.ToString();
-			mLabelEndTime.text = strTime;
+			mLabelEndTime.text = endTimeOfRunner.ToString();
 			 
 			// Rank bands in seconds: 130+ is last, 100–130 fourth, 80–100 third, 65–80 second,
 			// under 65 first. GameManager uses the same bands to choose which ghost appears.
