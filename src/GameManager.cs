@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour
 	public GameObject runnerShadowLS;
 	float velOfRunnerShadLS;
 	/// <summary>
-	/// Stays 1000 when no past time is saved, so the rank check below hides all five rival ghosts.
+	/// Stays 1000 when no past time is saved, so the rank check below shows rival ghost 1 only.
 	/// </summary>
 	float TimeOfRunnerShadLS = 1000f;
 	
@@ -42,7 +42,7 @@ public class GameManager : MonoBehaviour
 	/// then binds controls and camera and sets all ghosts running.
 	/// </summary>
 	IEnumerator Start(){
-		if ((GameManager.gameMode == GameManager.GameMode.Single))
+		if (GameManager.gameMode == GameManager.GameMode.Single)
 		{
 			GameObject runner = Instantiate(playerPref) as GameObject;
 			runner.transform.position = new Vector3(1, 4, 0);
